@@ -70,12 +70,12 @@ public static class NumbersGenerator
     
     private static void generateNumbers(int min, int max)
     {
-        // The difficulty is set again here, so the min and max passed in can differ from the
-        // limits actually used. In modes above 6 this call leaves the range unchanged, so the cap
-        // that the caller set still applies.
+        // The difficulty is set again here and its limits are the ones used, so the min and max
+        // passed in can differ from them. In modes above 6 this call leaves the range unchanged,
+        // so the cap that the caller set still applies.
         fixGameDifficulty();
-        FirstNumber = Random.Range(min, max + 1);
-        SecondNumber = Random.Range(min, max + 1);
+        FirstNumber = Random.Range(minimo, maximo + 1);
+        SecondNumber = Random.Range(minimo, maximo + 1);
     }
 
     /// <summary>
