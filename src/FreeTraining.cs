@@ -284,6 +284,7 @@ public class FreeTraining : MonoBehaviour {
 
     public void BackToMainMenu()
     {
+        Levels.trainingFree = false;
         SceneManager.LoadScene("Main Menu");
     }
 }
