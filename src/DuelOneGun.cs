@@ -534,6 +534,7 @@ public class DuelOneGun : MonoBehaviour
     public void RestartGame()
     {
         AdController adController = FindObjectOfType<AdController>();
+        adController.HideBannerForPlaying();
         SceneManager.LoadScene("Duel One Guns");
     }
 }

@@ -252,6 +252,7 @@ public class DuelTwoGuns : MonoBehaviour
     }
 
     private void ShowAdsForGameOver () {
+        FindObjectOfType<AdController>().AdsForGameOver();
     }
 
     private void GameOver()

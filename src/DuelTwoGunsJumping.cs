@@ -256,6 +256,7 @@ public class DuelTwoGunsJumping : MonoBehaviour
 
     private void ShowAdsForGameOver()
     {
+        FindObjectOfType<AdController>().AdsForGameOver();
     }
 
     private void GameOver()
