@@ -113,6 +113,9 @@ public class Player
         return true;
     }
 
+    /// <summary>A text as the screen shows it: rich-text tags are not shown.</summary>
+    public static string Plain(string text) => Regex.Replace(text, "</?(color|size|b|i)(=[^>]*)?>", "");
+
     /// <summary>
     /// The lines the stand-ins printed, then each text of an active object whose content changed,
     /// each object shown or hidden, and each sprite swapped.
@@ -131,7 +134,7 @@ public class Player
                 continue;
             foreach (var c in go.Components)
             {
-                string value = c is Text text ? Regex.Replace(text.text, "</?(color|size|b|i)(=[^>]*)?>", "")
+                string value = c is Text text ? Plain(text.text)
                     : c is Image image && image.sprite != null ? "sprite " + image.sprite.name : null;
                 if (value == null)
                     continue;

@@ -50,8 +50,7 @@ public class Session
 
     public GameObject Object(string name) => Engine.Objects.Last(o => o.name == name && o.parent == null);
 
-    public string Text(string name) =>
-        Regex.Replace(Object(name).GetComponentInChildren<Text>().text, "</?(color|size)(=[^>]*)?>", "");
+    public string Text(string name) => Player.Plain(Object(name).GetComponentInChildren<Text>().text);
 
     /// <summary>Reads a question such as "12 : 4 = ? " and works out its result.</summary>
     public static int Solve(string question)
