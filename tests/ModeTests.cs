@@ -159,13 +159,16 @@ public class ModeTests
     {
         var s = new Session();
         s.Do("load Magical Squares Ground 12");
-        for (int left = 0; left < 5; left++)
+        // The counter shows the panels shown so far: the fifth left unanswered costs the heart
+        // when it goes, before the sixth comes.
+        while (s.Text("numberOfSquaresText") != "5")
         {
             Assert.True(s.Object("playerHeart2").activeSelf);
-            NextQuestion(s);
-            while (s.Text("UI_Text_mathQuestion[0]") + s.Text("UI_Text_mathQuestion[1]") + s.Text("UI_Text_mathQuestion[2]") + s.Text("UI_Text_mathQuestion[3]") != "????????????")
-                s.Do("wait 0.1");
+            s.Do("wait 0.1");
         }
+        Assert.True(s.Object("playerHeart2").activeSelf);
+        while (s.Text("numberOfSquaresText") != "6")
+            s.Do("wait 0.1");
         Assert.False(s.Object("playerHeart2").activeSelf);
         Assert.False(Over(s));
     }

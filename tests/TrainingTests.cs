@@ -38,7 +38,7 @@ public class TrainingTests
             Assert.Contains(sign, s.Text("UI_Text_mathQuestion"));
         }
         s.Do("SwitchOperation 5");
-        var signs = Enumerable.Range(0, 40).Select(i =>
+        var signs = Enumerable.Range(0, 80).Select(i =>
         {
             s.Do("NextTrainingLoop");
             return s.Text("UI_Text_mathQuestion").Split(' ')[1];
