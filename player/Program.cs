@@ -84,7 +84,7 @@ public class Player
     {
         string component = name.Contains('.') ? name.Substring(0, name.LastIndexOf('.')) : null;
         string method = name.Substring(name.LastIndexOf('.') + 1);
-        var targets = Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.Components).OfType<MonoBehaviour>()
+        var targets = Engine.Running().OfType<MonoBehaviour>()
             .Where(c => c.enabled && (component == null || c.GetType().Name == component))
             .Select(c => (c, m: c.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)))
             .Where(t => t.m != null).ToList();

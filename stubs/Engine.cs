@@ -94,7 +94,8 @@ namespace UnityEngine
             }
         }
 
-        static List<Component> Running() =>
+        /// <summary>The components of the objects that are active, in scene order.</summary>
+        public static List<Component> Running() =>
             Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).ToList();
 
         /// <summary>Calls a lifecycle method found by name, public or private, as Unity does.</summary>
@@ -146,8 +147,7 @@ namespace UnityEngine
         }
 
         public static Object FindObjectOfType(Type type) =>
-            Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components)
-                .FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
+            Engine.Running().FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
 
         public static T FindObjectOfType<T>() where T : Object => FindObjectOfType(typeof(T)) as T;
 
