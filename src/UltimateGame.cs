@@ -671,9 +671,12 @@ public class UltimateGame : MonoBehaviour
     }
     public void TakeLife()
     {
-        // The hearts array is indexed by life count, so nLives must stay between 1 and
-        // playerHeart.Length here.
-        playerHeart[nLives - 1].SetActive(false);
+        // The hearts array is indexed by life count; bonus lives above playerHeart.Length light no
+        // heart, so losing one of them hides none.
+        if (nLives <= playerHeart.Length)
+        {
+            playerHeart[nLives - 1].SetActive(false);
+        }
         nLives--;
         numberOfSquaresAllRightAnswersInRow = 0;
     }
