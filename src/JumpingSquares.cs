@@ -64,6 +64,7 @@ public class JumpingSquares : MonoBehaviour
 
     public float xJumpingTime;
     public float xWaitingTime;
+    private float levelWaitingTime;
 
     private float lastLoopTime;
 
@@ -240,10 +241,11 @@ public class JumpingSquares : MonoBehaviour
         gameSounds.PlaySquareChange();
         canControlNextCicle = false;
         MakeAllInterrogations();
-        // The very first freeze always lasts 3 seconds whatever the level set. In endless mode the
-        // later freezes are random, between 0.01 and 2 seconds.
+        // The very first freeze always lasts 3 seconds whatever the level set; the later ones keep
+        // the level's time. In endless mode the later freezes are random, between 0.01 and 2 seconds.
         if (isFirstFreeze)
         {
+            levelWaitingTime = xWaitingTime;
             xWaitingTime = 3.0f;
             isFirstFreeze = false;
         }
@@ -270,6 +272,10 @@ public class JumpingSquares : MonoBehaviour
             }
             isAttempt = false;
             xWaitingTime = Random.Range(0.01f, 2.0f);
+        }
+        else
+        {
+            xWaitingTime = levelWaitingTime;
         }
         // Without this guard, a life lost through unanswered panels would still schedule one more
         // question after the score panel opens.
