@@ -137,6 +137,26 @@ public class ModeTests
     }
 
     [Fact]
+    public void JumpingSquaresBlanksLastThreeSecondsFirstThenTheLevelsTime()
+    {
+        var s = new Session();
+        s.Do("load Magical Squares Ground 11");
+        bool Shown() => Enumerable.Range(0, 4).Any(quad => s.Text("UI_Text_mathQuestion[" + quad + "]") != "???");
+        s.Do("wait 2.9");
+        Assert.False(Shown());
+        s.Do("wait 0.2");
+        Assert.True(Shown());
+        s.Do("wait 0.9");
+        Assert.True(Shown());
+        s.Do("wait 0.3");
+        Assert.False(Shown());
+        s.Do("wait 1.2");
+        Assert.False(Shown());
+        s.Do("wait 0.2");
+        Assert.True(Shown());
+    }
+
+    [Fact]
     public void JumpingEndlessLosesAHeartForAWrongAnswerAndGetsItBackAfterTenRight()
     {
         var s = new Session();
@@ -201,5 +221,27 @@ public class ModeTests
         Assert.True(Over(s));
         Assert.Equal(3 * 10 + 12 * 2, Levels.score);
         Assert.Equal("Final Score\n*** 54 ***", s.Text("finalScoreText"));
+    }
+
+    [Fact]
+    public void UltimateBonusLivesGoPastTheHeartsAndTheGameStillEndsWhenTheyAreSpent()
+    {
+        var s = new Session();
+        s.Do("load Magical Squares Ground 23");
+        for (int round = 1; round <= 52; round++)
+        {
+            for (int step = 0; step < 30 && (s.Text("numberOfSquaresText") != round.ToString() || s.Text("UI_Text_mathQuestion[0]") == "???"); step++)
+                s.Do("wait 0.5");
+            Assert.Equal(round.ToString(), s.Text("numberOfSquaresText"));
+            if (round <= 45)
+                AnswerRound(s);
+            if (round == 48)
+                Assert.All(Enumerable.Range(0, 5), heart => Assert.True(s.Object("playerHeart[" + heart + "]").activeSelf));
+        }
+        Assert.Equal(("Lives: 1", false), (s.Text("gameNameText"), Over(s)));
+        Assert.True(s.Object("playerHeart[0]").activeSelf && !s.Object("playerHeart[1]").activeSelf);
+        s.Do("wait 3");
+        Assert.Equal((52, "Final Score\n*** 810 ***"), (int.Parse(s.Text("numberOfSquaresText")), s.Text("finalScoreText")));
+        Assert.DoesNotContain(s.Lines, l => l.StartsWith("error"));
     }
 }
