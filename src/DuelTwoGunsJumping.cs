@@ -814,9 +814,6 @@ private void GenerateQuestion() {
             // cycle takes about 4 s.
             if (Time.time - lastLoopTime >= this.xJumpingTime)
             {
-                //Play Square Change
-                gameSounds.PlaySquareChange();
-
                 // NextEmptyGameLoop sets canControlNextCicle to false straight away, so this fires
                 // only once per cycle.
                 NextEmptyGameLoop();

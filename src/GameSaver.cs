@@ -171,6 +171,13 @@ public class GameSaver : MonoBehaviour
     }
     catch (Exception)
     {
+      // A save that is there but cannot be read is kept as GameData.dat.bak, so the defaults
+      // that InitializeGame writes next do not destroy it.
+      if (file != null)
+      {
+        file.Close();
+        File.Copy(file.Name, file.Name + ".bak", true);
+      }
     }
     finally
     {

@@ -87,6 +87,7 @@ public class GooglePlayServicesForMathChallenge : MonoBehaviour {
 	  const string achievementIDDuelSubstractionOver20times = "ACHIEVEMENT_ID_DUEL_SUBSTRACTION_OVER_20_TIMES";
 	  const string achievementIDOver600ShootSingleMath = "ACHIEVEMENT_ID_OVER_600_SHOOT_SINGLE_MATH";
 	  const string achievementIDOver500ShootSingleMathNojudgePossibleErrors = "ACHIEVEMENT_ID_OVER_500_SHOOT_SINGLE_MATH_NOJUDGE_POSSIBLE_ERRORS";
+	  const string achievementIDOver400ShootSingleMathNojudge = "ACHIEVEMENT_ID_OVER_400_SHOOT_SINGLE_MATH_NOJUDGE";
   
 
 	  long ReactionTimeInt = (long) (score*1000);
@@ -227,7 +228,7 @@ public class GooglePlayServicesForMathChallenge : MonoBehaviour {
 	    case PlayWith.shootSingleMathNojudge:
 				Social.ReportScore(CorrectResultsInt, leaderboardShootSingleMathNojudgeID, (bool success) => { });
 				if (score >= 400)
-				  Social.ReportProgress(achievementIDSingleMultiplicationOver10times, 100.0f, (bool success) => { });
+				  Social.ReportProgress(achievementIDOver400ShootSingleMathNojudge, 100.0f, (bool success) => { });
 	      break;
 	    default:
 	      break;

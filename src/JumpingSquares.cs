@@ -145,7 +145,6 @@ public class JumpingSquares : MonoBehaviour
         // clears it straight away, so the blank phase can never start twice while the delay runs.
         if (canControlNextCicle && gameOver==false && Time.time - lastLoopTime >= xJumpingTime)
         {
-            gameSounds.PlaySquareChange();
             NextEmptyGameLoop();
         }
     }
@@ -195,13 +194,17 @@ public class JumpingSquares : MonoBehaviour
     private void NextContentfullGameLoop()
     {
         NumberOfSquaresShown++;
-        rightAnswersPerSquare = 0;
 
         indexQuestionResults = 0;
 
         displayIndexAnswers = 0;
 
-        nQuadClosed = 0;
+        // A square is four answered panels; its counts start again only after its fourth answer.
+        if (nQuadClosed >= 4)
+        {
+            rightAnswersPerSquare = 0;
+            nQuadClosed = 0;
+        }
 
         if (isGame)
         {
@@ -588,8 +591,8 @@ public class JumpingSquares : MonoBehaviour
                 }
                 break;
         }
-		// This counts every answered panel in the current cycle, right or wrong. A square counts
-		// as closed only when all four panels were answered and all four answers were right.
+		// This counts every answered panel, one a cycle, right or wrong. A square counts as closed
+		// when four panels were answered and all four answers were right.
 		nQuadClosed++;
         if (nQuadClosed >= 4 && rightAnswersPerSquare>=4)
         {

@@ -180,7 +180,6 @@ public class TwentySquares : MonoBehaviour
 			if (Time.time - lastLoopTime >= xFactorMagicalNumber) 
 			{
 				lastLoopTime = Time.time;
-				gameSounds.PlaySquareChange ();
 				NextEmptyGameLoop ();
 			}
 		}

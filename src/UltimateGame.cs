@@ -156,7 +156,6 @@ public class UltimateGame : MonoBehaviour
             if (Time.time - lastLoopTime >= ( xFactorMagicalNumber + extraTimeForXFactor ))
             {
                 lastLoopTime = Time.time;
-                gameSounds.PlaySquareChange();
                 extraTimeForXFactor = 0;
                 NextEmptyGameLoop();
             }

@@ -132,7 +132,9 @@ public class ModeTests
         }
         Assert.Equal(25, answered);
         Assert.Equal(("24 questions right", "1 questions wrong"), (s.Text("nQuestionsRightText"), s.Text("totalTimeText")));
-        Assert.Equal("Final Score\n*** 43.00 ***", s.Text("finalScoreText"));
+        // Every four panels answered make a square: the first holds the wrong answer, the next
+        // five close, and the 25th starts a sixth. 5 x 10 + 24 x 2 - 5 = 93.
+        Assert.Equal("Final Score\n*** 93.00 ***", s.Text("finalScoreText"));
         Assert.Contains("sound: gameOver", s.Lines);
     }
 
@@ -171,7 +173,8 @@ public class ModeTests
         AnswerQuad(s, NextQuestion(s), right: false);
         Assert.True(Over(s));
         Assert.False(s.Object("playerHeart1").activeSelf || s.Object("playerHeart2").activeSelf);
-        Assert.Equal(20f - 15f, Levels.score);
+        // One square of four right panels closed among the 13 answers.
+        Assert.Equal(10f + 20f - 15f, Levels.score);
     }
 
     [Fact]

@@ -99,6 +99,17 @@ public class RulesTests
     }
 
     [Fact]
+    public void AnUnreadableSaveIsKeptAsideWhenTheDefaultsReplaceIt()
+    {
+        string home = Directory.CreateTempSubdirectory().FullName;
+        Directory.CreateDirectory(Path.Combine(home, "game-saves"));
+        File.WriteAllText(Path.Combine(home, "game-saves", "GameData.dat"), "not a save");
+        var session = new Session(home);
+        Assert.Equal("not a save", File.ReadAllText(session.SaveFile + ".bak"));
+        Assert.Equal(20f, Object.FindObjectOfType<GameSaver>().highScores[0, 0]);
+    }
+
+    [Fact]
     public void AChangeSavedIsReadBackByANewGameSaver()
     {
         new Session();
