@@ -1,17 +1,9 @@
 using System.Linq;
-using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The three duels, two players on one screen.</summary>
+/// <summary>The three duels, two players on one screen. On the four-quad boards, quads 0 and 1 are player one's, 2 and 3 player two's.</summary>
 public class DuelTests
 {
-    static bool Open(Session s, int quad) => s.Text("UI_Text_mathQuestion[" + quad + "]") != "???"
-        && s.Object("UI_Button_mathAnswersQuad" + (quad + 1) + "[0]").GetComponent<Button>().interactable;
-
-    /// <summary>Presses the answer on a quad of the four-quad duel board: 0, 1 player one; 2, 3 player two.</summary>
-    static void Answer(Session s, int quad, bool right = true) =>
-        s.Do("GetButtonNumber " + (quad * 4 + s.Button("UI_Text_mathQuestion[" + quad + "]", "UI_Button_mathAnswersQuad" + (quad + 1), right)));
-
     [Fact]
     public void DuelWithOneQuestionGoesToTheFirstToTheTargetAndAWrongAnswerCostsAPoint()
     {
@@ -41,15 +33,15 @@ public class DuelTests
         var s = new Session();
         s.Do("ChooseBestOf 2", "load Duel Two Guns 24", "wait 3");
         Assert.Equal((s.Text("UI_Text_mathQuestion[0]"), s.Text("UI_Text_mathQuestion[1]")), (s.Text("UI_Text_mathQuestion[2]"), s.Text("UI_Text_mathQuestion[3]")));
-        Answer(s, 2);
+        s.AnswerQuad(2);
         Assert.Equal("Me: 0", s.Text("playerTwoScoreText1"));
-        Answer(s, 3);
+        s.AnswerQuad(3);
         Assert.Equal("Me: 1", s.Text("playerTwoScoreText1"));
         s.Do("wait 1");
-        Answer(s, 0);
-        Answer(s, 1);
+        s.AnswerQuad(0);
+        s.AnswerQuad(1);
         s.Do("wait 1");
-        Answer(s, 1);
+        s.AnswerQuad(1);
         var last = s.Do("GetButtonNumber " + s.Button("UI_Text_mathQuestion[0]", "UI_Button_mathAnswersQuad1"));
         Assert.Contains("sound: gameOver", last);
         Assert.Equal(("You Won", "You Lost"), (s.Text("PlayerOneWinCondition"), s.Text("PlayerTwoWinCondition")));
@@ -67,11 +59,11 @@ public class DuelTests
         s.Do("ChooseBestOf 3", "load Duel Two Guns 27");
         for (int point = 1; point <= 3; point++)
         {
-            while (!Open(s, 0) && !Open(s, 1))
+            while (!s.QuadOpen(0) && !s.QuadOpen(1))
                 s.Do("wait 0.1");
-            Assert.Equal((Open(s, 0), Open(s, 1)), (Open(s, 2), Open(s, 3)));
-            Assert.NotEqual(Open(s, 0), Open(s, 1));
-            Answer(s, Open(s, 0) ? 2 : 3);
+            Assert.Equal((s.QuadOpen(0), s.QuadOpen(1)), (s.QuadOpen(2), s.QuadOpen(3)));
+            Assert.NotEqual(s.QuadOpen(0), s.QuadOpen(1));
+            s.AnswerQuad(s.QuadOpen(0) ? 2 : 3);
             Assert.Equal("Me: " + point, s.Text("playerTwoScoreText1"));
             Assert.All(Enumerable.Range(0, 4), q => Assert.Equal("???", s.Text("UI_Text_mathQuestion[" + q + "]")));
         }

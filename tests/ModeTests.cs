@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 /// <summary>The single-player modes, played to their end by reading the questions.</summary>
@@ -8,13 +7,10 @@ public class ModeTests
 {
     static bool Over(Session s) => s.Object("ScorePanel").activeSelf;
 
-    static void AnswerQuad(Session s, int quad, bool right = true) =>
-        s.Do("GetButtonNumber " + (quad * 4 + s.Button("UI_Text_mathQuestion[" + quad + "]", "UI_Button_mathAnswersQuad" + (quad + 1), right)));
-
     static void AnswerRound(Session s, int wrongQuad = -1)
     {
         for (int quad = 0; quad < 4; quad++)
-            AnswerQuad(s, quad, quad != wrongQuad);
+            s.AnswerQuad(quad, quad != wrongQuad);
     }
 
     /// <summary>Waits in small steps until a quad shows a question to answer; -1 if the game ends first.</summary>
@@ -24,7 +20,7 @@ public class ModeTests
         {
             for (int quad = 0; quad < 4; quad++)
             {
-                if (s.Text("UI_Text_mathQuestion[" + quad + "]") != "???" && s.Object("UI_Button_mathAnswersQuad" + (quad + 1) + "[0]").GetComponent<Button>().interactable)
+                if (s.QuadOpen(quad))
                     return quad;
             }
             s.Do("wait 0.1");
@@ -85,7 +81,7 @@ public class ModeTests
         AnswerRound(s);
         AnswerRound(s);
         Assert.Equal("3", s.Text("numberOfSquaresText"));
-        AnswerQuad(s, 0, right: false);
+        s.AnswerQuad(0, right: false);
         s.Do("wait 58");
         Assert.False(Over(s));
         s.Do("wait 2");
@@ -107,9 +103,9 @@ public class ModeTests
         Assert.Equal("???", s.Text("UI_Text_mathQuestion[0]"));
         s.Do("wait 1");
         Assert.Equal("2", s.Text("numberOfSquaresText"));
-        AnswerQuad(s, 0);
-        AnswerQuad(s, 1);
-        AnswerQuad(s, 2);
+        s.AnswerQuad(0);
+        s.AnswerQuad(1);
+        s.AnswerQuad(2);
         s.Do("wait 75");
         Assert.False(Over(s));
         s.Do("wait 1.1");
@@ -128,7 +124,7 @@ public class ModeTests
         for (int quad = NextQuestion(s); quad >= 0; quad = NextQuestion(s), answered++)
         {
             Assert.Single(Enumerable.Range(0, 4), q => s.Text("UI_Text_mathQuestion[" + q + "]") != "???");
-            AnswerQuad(s, quad, right: answered != 0);
+            s.AnswerQuad(quad, right: answered != 0);
         }
         Assert.Equal(25, answered);
         Assert.Equal(("24 questions right", "1 questions wrong"), (s.Text("nQuestionsRightText"), s.Text("totalTimeText")));
@@ -163,14 +159,14 @@ public class ModeTests
     {
         var s = new Session();
         s.Do("load Magical Squares Ground 12");
-        AnswerQuad(s, NextQuestion(s), right: false);
+        s.AnswerQuad(NextQuestion(s), right: false);
         Assert.False(s.Object("playerHeart2").activeSelf);
         for (int right = 0; right < 10; right++)
-            AnswerQuad(s, NextQuestion(s));
+            s.AnswerQuad(NextQuestion(s));
         Assert.True(s.Object("playerHeart2").activeSelf);
         Assert.Contains("sound: newLife", s.Lines);
-        AnswerQuad(s, NextQuestion(s), right: false);
-        AnswerQuad(s, NextQuestion(s), right: false);
+        s.AnswerQuad(NextQuestion(s), right: false);
+        s.AnswerQuad(NextQuestion(s), right: false);
         Assert.True(Over(s));
         Assert.False(s.Object("playerHeart1").activeSelf || s.Object("playerHeart2").activeSelf);
         // One square of four right panels closed among the 13 answers.

@@ -63,4 +63,12 @@ public class Session
     /// <summary>The index of the button, among buttons[0..3], that shows the question's result, or one that does not.</summary>
     public int Button(string question, string buttons, bool right = true) =>
         Enumerable.Range(0, 4).First(i => (Text(buttons + "[" + i + "]") == Solve(Text(question)).ToString()) == right);
+
+    /// <summary>Whether a quad of a four-quad board shows a question whose buttons are open.</summary>
+    public bool QuadOpen(int quad) => Text("UI_Text_mathQuestion[" + quad + "]") != "???"
+        && Object("UI_Button_mathAnswersQuad" + (quad + 1) + "[0]").GetComponent<Button>().interactable;
+
+    /// <summary>Presses the right answer, or a wrong one, on a quad of a four-quad board: GetButtonNumber quad x 4 + slot.</summary>
+    public void AnswerQuad(int quad, bool right = true) =>
+        Do("GetButtonNumber " + (quad * 4 + Button("UI_Text_mathQuestion[" + quad + "]", "UI_Button_mathAnswersQuad" + (quad + 1), right)));
 }
