@@ -187,8 +187,6 @@ public class DuelOneGun : MonoBehaviour
         // ShowAdsForGameOver breaks this call silently.
         Invoke("ShowAdsForGameOver", 1.0f);
 
-        float endTime = Time.time - startTime;
-
         gameOver = true;
 
         ScorePanel.SetActive(true);

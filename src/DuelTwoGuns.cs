@@ -262,8 +262,6 @@ public class DuelTwoGuns : MonoBehaviour
         // call without any compile error.
         Invoke("ShowAdsForGameOver", 1f);
 
-        float gameDuration = Time.time - startTime;
-
         // Setting this stops NextEmptyGameLoop from scheduling another round.
         gameOver = true;
         ScorePanel.SetActive(true);

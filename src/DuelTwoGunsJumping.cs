@@ -266,7 +266,6 @@ public class DuelTwoGunsJumping : MonoBehaviour
         //Show the ad after a delay of 1 second (let the game over sound finish playing)
         Invoke("ShowAdsForGameOver", 1F);
 
-        float time = Time.time - startTime;
         // Setting this flag stops Update and NextEmptyGameLoop from starting further rounds.
         gameOver = true;
 

@@ -157,9 +157,7 @@ public class JumpingSquares : MonoBehaviour
             playerHeart1.SetActive(false);
             playerHeart2.SetActive(false);
         }
-        float timeInterval = Time.time - startTime;
-        // Worked example: 2 closed squares, 30 right and 4 wrong give 20 + 60 - 20 = 60. The time
-        // interval measured above plays no part in the score.
+        // Worked example: 2 closed squares, 30 right and 4 wrong give 20 + 60 - 20 = 60.
         float fScore = nSquaresClosed * 10 + absoluteRightAnswer * 2 - wrongAnswer * 5;
         Levels.score = fScore;
         ScorePanel.SetActive(true);

@@ -228,8 +228,6 @@ public class UltimateGame : MonoBehaviour
     void GameOver()
     {
         gameOver = true;
-        float elapsedGameTime = Time.time - startTime;
-        
         // For example, 3 closed squares, 20 right and 4 wrong answers give 30 + 40 - 20 = 50. The
         // score can go below zero.
         float finalScore = (nSquaresClosed * 10) + (absoluteRightAnswer * 2) - (wrongAnswer * 5);
