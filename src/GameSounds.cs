@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GameSounds : MonoBehaviour
 {
-    private AudioSource musicSource;   
+    private AudioSource soundSource;   
 
 	public AudioClip rightAnswer, wrongAnswer, squareChange, nextQuestion, IntoHighScore, levelUp, newLife, buttonClick_1, 
 	                        buttonClick_2, menuChangeGo, menuChangeBack, gameOver, trainingStartScene, gameStartingScene, mainMenuSound;
@@ -10,21 +10,21 @@ public class GameSounds : MonoBehaviour
     
     public void OnEnable()
     {
-		musicSource = GetComponent<AudioSource>();
+		soundSource = GetComponent<AudioSource>();
     }
         // Use this for initialization
         void Start()
     {
-		musicSource = GetComponent<AudioSource>();
+		soundSource = GetComponent<AudioSource>();
 		if (Levels.isSoundOff == true)
-			musicSource.mute = true;
+			soundSource.mute = true;
 		else
-			musicSource.mute = false;
+			soundSource.mute = false;
     }
 
-	public bool IsAudioOn()
+	public bool IsAudioOff()
 	{
-		return (musicSource.mute);
+		return (soundSource.mute);
 	}
 
 	public void SoundOfforOn(bool isSoundOn)
@@ -32,88 +32,88 @@ public class GameSounds : MonoBehaviour
 		if (isSoundOn == true) 
 		{
 			Levels.isSoundOff = false;
-			musicSource.mute = false;
+			soundSource.mute = false;
 		} 
 		else 
 		{
 			Levels.isSoundOff = true;
-			musicSource.mute = true;
+			soundSource.mute = true;
 		}
 	}
 
 
   public void PlayMainMenuSound()
   {
-    musicSource.PlayOneShot(mainMenuSound, 0.2f);
+    soundSource.PlayOneShot(mainMenuSound, 0.2f);
   }
 	public void PlayGameOverSound()
 	{
-		musicSource.PlayOneShot(gameOver);
+		soundSource.PlayOneShot(gameOver);
 	}
 
 	public void PlayTrainingStartSceneSound ()
 	{
-		musicSource.PlayOneShot(trainingStartScene, 0.7f);
+		soundSource.PlayOneShot(trainingStartScene, 0.7f);
 	}
 
 	public void PlayGameStartingSceneSound ()
 	{
-		musicSource.PlayOneShot(gameStartingScene, 0.3f);
+		soundSource.PlayOneShot(gameStartingScene, 0.3f);
 	}
 
 	public void PlaybuttonClick_1Sound ()
 	{
-		musicSource.PlayOneShot(buttonClick_1);
+		soundSource.PlayOneShot(buttonClick_1);
 	}
     
 	public void PlaybuttonClick_2Sound ()
     {
-		musicSource.PlayOneShot(buttonClick_2);
+		soundSource.PlayOneShot(buttonClick_2);
     }
 
 	public void PlayMenuChangeGoSound ()
 	{
-		musicSource.PlayOneShot(menuChangeGo, 0.4f);
+		soundSource.PlayOneShot(menuChangeGo, 0.4f);
 	}
 
 	public void PlayMenuChangeBackSound ()
 	{
-		musicSource.PlayOneShot(menuChangeBack, 0.4f);
+		soundSource.PlayOneShot(menuChangeBack, 0.4f);
 	}
 
 	public void PlayLevelUpSound ()
 	{
-		musicSource.PlayOneShot(levelUp);
+		soundSource.PlayOneShot(levelUp);
 	}
 
 	public void PlayNewLifeSound ()
 	{
-		musicSource.PlayOneShot(newLife);
+		soundSource.PlayOneShot(newLife);
 	}
 
 	public void PlayHighScoreSound ()
 	{
-		musicSource.PlayOneShot(IntoHighScore);
+		soundSource.PlayOneShot(IntoHighScore);
 	}
 
 	public void PlayNextQuestion ()
 	{
-		musicSource.PlayOneShot(nextQuestion);
+		soundSource.PlayOneShot(nextQuestion);
 	}
 
 	public void PlayRightAnswer ()
 	{
-		musicSource.PlayOneShot(rightAnswer);
+		soundSource.PlayOneShot(rightAnswer);
 	}
 
 	public void PlayWrongAnswer ()
 	{
-		musicSource.PlayOneShot(wrongAnswer);
+		soundSource.PlayOneShot(wrongAnswer);
 	}
 
 	public void PlaySquareChange ()
 	{
-		musicSource.PlayOneShot(squareChange);
+		soundSource.PlayOneShot(squareChange);
 	}
 
 }
